@@ -72,9 +72,9 @@ public class GameCompleteScript : MonoBehaviour
             // Seconds t are weighted: 3t + (180 - t) + 2000 = 2t + 2180 added to the stored total,
             // e.g. 1:30 gives 2360.
             scre = (min * 60 + secnd) * 3 + (180 - (min * 60 + secnd)) + 2000 + PlayerPrefs.GetInt("score");
-            // Sets unlocked to LevelNo+1 while the stored value is at most 10, which can also
-            // lower it when replaying an earlier level.
-            if (PlayerPrefs.GetInt("UnLockedLevels") <= 10)
+            // Raises unlocked to LevelNo+1 only when that is higher, so replaying an earlier level
+            // keeps the later levels open.
+            if (PlayerPrefs.GetInt("UnLockedLevels") < PlayerPrefs.GetInt("LevelNo") + 1)
             {
                 PlayerPrefs.SetInt("UnLockedLevels", PlayerPrefs.GetInt("LevelNo") + 1);
             }

@@ -1,0 +1,76 @@
+// The start: does the host's part that Unity does for the game. It loads scene 0, runs frames at a
+// fixed step and reads standard input a line at a time:
+//   <object> <method> [argument]   calls a handler as the scene's button or animation event would
+//                                  (the argument a number or an object's name); a public field of
+//                                  that name is set instead where there is no such method
+//   wait <seconds>                 runs frames
+//   axis <name> <value>            sets an input axis
+// It ends at the end of its input or on Application.Quit.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Program
+{
+	public const float Step = 0.02f;
+
+	public static void Main()
+	{
+		Debug.collapse = true;
+		Scenes.Register();
+		Application.LoadLevel(0);
+		Run(2 * Step);
+		for (string line; !Host.quit && (line = Console.ReadLine()) != null;)
+		{
+			string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length < 2) continue;
+			if (words[0] == "wait") Run(Number(words[1]));
+			else if (words[0] == "axis") Input.axes[words[1]] = Number(words[2]);
+			else
+			{
+				Press(words[0], words[1], words.Length > 2 ? words[2] : null);
+				Run(Step);
+			}
+		}
+	}
+
+	public static void Run(float seconds)
+	{
+		for (int i = 0; i < Math.Round(seconds / Step) && !Host.quit; i++) Host.Frame(Step);
+	}
+
+	public static void Press(string objectName, string member, string argument)
+	{
+		GameObject target = GameObject.Find(objectName);
+		foreach (Component c in target ? target.GetComponents<Component>() : new Component[0])
+		{
+			MethodInfo method = c.GetType().GetMethods().FirstOrDefault(m => m.Name == member && !m.IsStatic);
+			if (method != null && c is MonoBehaviour script)
+			{
+				ParameterInfo[] parameters = method.GetParameters();
+				Host.Call(script, method, parameters.Select(p => Value(argument, p.ParameterType)).ToArray());
+				return;
+			}
+			FieldInfo field = c.GetType().GetField(member);
+			if (field != null && !field.IsStatic)
+			{
+				field.SetValue(c, Value(argument, field.FieldType));
+				return;
+			}
+		}
+		Debug.Log("No active object " + objectName + " with " + member);
+	}
+
+	static object Value(string argument, Type type)
+	{
+		if (argument == null) return type.IsValueType ? Activator.CreateInstance(type) : null;
+		if (type == typeof(GameObject)) return Host.Find(argument);
+		if (type == typeof(string)) return argument;
+		if (type == typeof(bool)) return argument != "0";
+		return Convert.ChangeType(Number(argument), type);
+	}
+
+	static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
+}
