@@ -237,6 +237,8 @@ public static class Scenes
 		car.AddComponent<Rigidbody>().mass = 1000f;
 		CarController driving = car.AddComponent<CarController>();
 		driving.enginePower = 1500f;
+		driving.BackLights = car.transform.FindChild("Componets").GetChild(0).gameObject;
+		driving.ReverseLights = Make("ReverseLights", car.transform.FindChild("Componets"), false);
 		driving.steerwheel = Add<SteeringWheel>("SteeringWheel", controls.transform);
 		driving.wheels = Make("Wheels", car.transform);
 		driving.tyre = Make("Tyres", car.transform);
