@@ -1,7 +1,8 @@
 // The start: does the host's part that Unity does for the game. It loads scene 0, runs frames at a
 // fixed step and reads standard input a line at a time:
 //   <object> <method> [argument]   calls a handler as the scene's button or animation event would
-//                                  (the argument a number or an object's name); a public field of
+//                                  (the argument a number, an enum value's name or an object's
+//                                  name); a public field of
 //                                  that name is set instead where there is no such method
 //   wait <seconds>                 runs frames
 //   axis <name> <value>            sets an input axis
@@ -46,7 +47,7 @@ public static class Program
 		GameObject target = GameObject.Find(objectName);
 		foreach (Component c in target ? target.GetComponents<Component>() : new Component[0])
 		{
-			MethodInfo method = c.GetType().GetMethods().FirstOrDefault(m => m.Name == member && !m.IsStatic);
+			MethodInfo method = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).FirstOrDefault(m => m.Name == member);
 			if (method != null && c is MonoBehaviour script)
 			{
 				ParameterInfo[] parameters = method.GetParameters();
@@ -69,6 +70,7 @@ public static class Program
 		if (type == typeof(GameObject)) return Host.Find(argument);
 		if (type == typeof(string)) return argument;
 		if (type == typeof(bool)) return argument != "0";
+		if (type.IsEnum) return Enum.Parse(type, argument);
 		return Convert.ChangeType(Number(argument), type);
 	}
 
