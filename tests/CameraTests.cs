@@ -96,22 +96,22 @@ public class CameraTests : Play
 	{
 		Load(0);
 		Transform camera = Obj("MenuCamera").transform, target = Obj("ShowVehicle").transform;
-		Assert.Equal(5f, Vector3.Distance(camera.position, target.position), 3);
+		Assert.Equal(5f, (camera.position - target.position).magnitude, 3);
 		Input.axes["Mouse X"] = 1f;
 		Input.axes["Mouse ScrollWheel"] = 10f;
 		Wait(Program.Step);
 		Assert.Equal(12f, camera.eulerAngles.y, 2);
-		Assert.Equal(0.5f, Vector3.Distance(camera.position, target.position), 3);
+		Assert.Equal(0.5f, (camera.position - target.position).magnitude, 3);
 		Input.axes.Clear();
 		Input.axes["Mouse ScrollWheel"] = -1f;
 		Wait(0.1f);
 		Input.axes.Clear();
-		Assert.Equal(15f, Vector3.Distance(camera.position, target.position), 3);
+		Assert.Equal(15f, (camera.position - target.position).magnitude, 3);
 		GameObject wall = new GameObject("Wall");
 		wall.AddComponent<Collider>().size = new Vector3(40f, 40f, 0.1f);
 		wall.transform.position = target.position + camera.forward * -10f;
 		Wait(Program.Step);
-		Assert.Equal(5f, Vector3.Distance(camera.position, target.position), 0);
+		Assert.Equal(5f, (camera.position - target.position).magnitude, 0);
 		Assert.Equal(10f, MouseOrbitImproved.ClampAngle(370f, -20f, 80f));
 		Assert.Equal(-20f, MouseOrbitImproved.ClampAngle(-400f, -20f, 80f));
 		Assert.Equal(80f, MouseOrbitImproved.ClampAngle(100f, -20f, 80f));
