@@ -5,13 +5,18 @@
 //                                  name); a public field of
 //                                  that name is set instead where there is no such method
 //   wait <seconds>                 runs frames
-//   axis <name> <value>            sets an input axis
-// It ends at the end of its input or on Application.Quit.
+//   axis <name> <value>            sets an input axis; the name may hold spaces ("Mouse X")
+//   touch <phase> <x> <y>          one finger at that point, in that phase, for one frame; the
+//                                  mouse position is the same point, as Unity mirrors the first touch
+//   show [word]                    lists each active object whose name holds the word
+// A line it cannot read prints so, and the next line runs. It ends at the end of its input or on
+// Application.Quit.
 using System;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Program
 {
@@ -26,14 +31,42 @@ public static class Program
 		for (string line; !Host.quit && (line = Console.ReadLine()) != null;)
 		{
 			string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length < 2) continue;
-			if (words[0] == "wait") Run(Number(words[1]));
-			else if (words[0] == "axis") Input.axes[words[1]] = Number(words[2]);
-			else
+			try
 			{
-				Press(words[0], words[1], words.Length > 2 ? words[2] : null);
-				Run(Step);
+				if (words.Length > 0 && words[0] == "show") Show(words.Length > 1 ? words[1] : "");
+				else if (words.Length < 2) continue;
+				else if (words[0] == "wait") Run(Number(words[1]));
+				else if (words[0] == "axis") Input.axes[string.Join(" ", words, 1, words.Length - 2)] = Number(words[words.Length - 1]);
+				else if (words[0] == "touch") Touch((TouchPhase)Enum.Parse(typeof(TouchPhase), words[1], true), Number(words[2]), Number(words[3]));
+				else
+				{
+					Press(words[0], words[1], words.Length > 2 ? words[2] : null);
+					Run(Step);
+				}
 			}
+			catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is OverflowException)
+			{
+				Console.WriteLine("Could not read \"" + line + "\": " + e.Message);
+			}
+		}
+	}
+
+	static void Touch(TouchPhase phase, float x, float y)
+	{
+		Input.touches = new[] { new UnityEngine.Touch { position = new Vector2(x, y), phase = phase } };
+		Input.mousePosition = new Vector3(x, y, 0);
+		Run(Step);
+		Input.touches = new UnityEngine.Touch[0];
+	}
+
+	static void Show(string word)
+	{
+		foreach (GameObject g in Host.Active().Where(g => g.name.Contains(word)))
+		{
+			string name = g.name;
+			for (Transform t = g.transform.parent; t != null; t = t.parent) name = t.gameObject.name + "/" + name;
+			Text text = g.GetComponent<Text>();
+			Console.WriteLine(name + " " + g.transform.position + (text ? " \"" + text.text + "\"" : ""));
 		}
 	}
 
