@@ -10,9 +10,10 @@
 //                                  mouse position is the same point, as Unity mirrors the first touch
 //   show [word]                    lists each active object whose name holds the word
 // A line it cannot read prints so, and the next line runs. It ends at the end of its input or on
-// Application.Quit.
+// Application.Quit. PlayerPrefs are kept in a file in the user's local application-data folder.
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -21,10 +22,12 @@ using UnityEngine.UI;
 public static class Program
 {
 	public const float Step = 0.02f;
+	static readonly string Prefs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "FarmingVehicles", "PlayerPrefs");
 
 	public static void Main()
 	{
 		Debug.collapse = true;
+		PlayerPrefs.Open(Prefs);
 		Scenes.Register();
 		Application.LoadLevel(0);
 		Run(2 * Step);

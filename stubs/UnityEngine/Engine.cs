@@ -3,6 +3,8 @@
 // and no rigid body moves by itself.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -12,19 +14,49 @@ namespace UnityEngine
 		public static int frameCount;
 	}
 
+	// Kept in memory; once the host opens a file, read from it and written to it on each change, as
+	// Unity keeps them on disk between runs.
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, int> ints = new Dictionary<string, int>();
+		static string file;
+
+		public static void Open(string path)
+		{
+			file = path;
+			if (!File.Exists(path)) return;
+			foreach (string line in File.ReadAllLines(path))
+			{
+				string[] pair = line.Split('\t');
+				ints[pair[0]] = int.Parse(pair[1]);
+			}
+		}
+
+		static void Save()
+		{
+			if (file == null) return;
+			Directory.CreateDirectory(Path.GetDirectoryName(file));
+			File.WriteAllLines(file, ints.Select(p => p.Key + "\t" + p.Value));
+		}
 
 		public static int GetInt(string key, int defaultValue) { return ints.TryGetValue(key, out int v) ? v : defaultValue; }
 
 		public static int GetInt(string key) { return GetInt(key, 0); }
 
-		public static void SetInt(string key, int value) { ints[key] = value; }
+		public static void SetInt(string key, int value)
+		{
+			if (ints.TryGetValue(key, out int old) && old == value) return;
+			ints[key] = value;
+			Save();
+		}
 
 		public static bool HasKey(string key) { return ints.ContainsKey(key); }
 
-		public static void DeleteAll() { ints.Clear(); }
+		public static void DeleteAll()
+		{
+			ints.Clear();
+			Save();
+		}
 	}
 
 	public enum RuntimePlatform
