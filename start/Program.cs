@@ -22,7 +22,7 @@ using UnityEngine.UI;
 public static class Program
 {
 	public const float Step = 0.02f;
-	static readonly string Prefs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "FarmingVehicles", "PlayerPrefs");
+	static readonly string Prefs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "FarmingVehicles", "PlayerPrefs");
 
 	public static void Main()
 	{
