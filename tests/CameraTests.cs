@@ -109,9 +109,9 @@ public class CameraTests : Play
 		Assert.Equal(15f, (camera.position - target.position).magnitude, 3);
 		GameObject wall = new GameObject("Wall");
 		wall.AddComponent<Collider>().size = new Vector3(40f, 40f, 0.1f);
-		wall.transform.position = target.position + camera.forward * -10f;
+		wall.transform.position = target.position + camera.forward * -3f;
 		Wait(Program.Step);
-		Assert.Equal(5f, (camera.position - target.position).magnitude, 0);
+		Assert.Equal(3f, (camera.position - target.position).magnitude, 0);
 		Assert.Equal(10f, MouseOrbitImproved.ClampAngle(370f, -20f, 80f));
 		Assert.Equal(-20f, MouseOrbitImproved.ClampAngle(-400f, -20f, 80f));
 		Assert.Equal(80f, MouseOrbitImproved.ClampAngle(100f, -20f, 80f));

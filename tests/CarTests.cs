@@ -29,7 +29,7 @@ public class CarTests : Play
 		car.apply_gas = false;
 		Wait(Program.Step);
 		Assert.All(wheels, w => Assert.Equal(1500f, w.brakeTorque));
-		Assert.Equal(0f, wheels[3].motorTorque);
+		Assert.All(wheels, w => Assert.Equal(0f, w.motorTorque));
 		Assert.Equal(car.Center_of_Mass_Break, car.GetComponent<Rigidbody>().centerOfMass);
 		Assert.True(car.BackLights.activeSelf);
 		car.apply_brakes = false;
@@ -42,7 +42,7 @@ public class CarTests : Play
 		car.Pause(true);
 		Assert.False(car.apply_gas);
 		Assert.All(wheels, w => Assert.Equal(900f, w.brakeTorque));
-		Assert.Equal(0f, wheels[2].motorTorque);
+		Assert.All(wheels, w => Assert.Equal(0f, w.motorTorque));
 	}
 
 	[Fact]

@@ -97,6 +97,11 @@ public class GameplayTests : Play
 		Assert.Equal("Untagged", Obj("Parked3").tag);
 		Assert.Equal("Maincar", Obj("Parked5").tag);
 		Assert.Same(Obj("Parked5").transform.FindChild("campos").GetChild(0), Get<FreeRotateCamera>("MainCamera").target);
+		Press("SelectVehicle", "NextVehicle");
+		Assert.Equal("Untagged", Obj("Parked5").tag);
+		Assert.Equal("Maincar", Obj("Parked6").tag);
+		Press("SelectVehicle", "SeLectVehicle", "2");
+		Assert.Equal("Untagged", Obj("Parked6").tag);
 	}
 
 	[Fact]

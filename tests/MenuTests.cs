@@ -153,4 +153,12 @@ public class MenuTests : Play
 			Assert.Contains("LogEvent Event_TEST_CAT Event_TEST_ACTION " + e + " 1", Log);
 		}
 	}
+
+	[Fact]
+	public void AnalyticsMadeWithoutTheSceneObjectWakesOnce()
+	{
+		GoogleAnalytics made = GoogleAnalytics.instance;
+		Assert.Same(made, GoogleAnalytics.instance);
+		Assert.Single(Log.Split('\n'), l => l.StartsWith("Awake Called"));
+	}
 }

@@ -107,8 +107,7 @@ public class CarController : MonoBehaviour  {
 			for (int v = 0; v < wheels.transform.childCount; v++) {
 				wheels.transform.GetChild (v).GetComponent<WheelCollider> ().brakeTorque = brake;
 			}
-			// Here only wheels from index 2 onward have their motor torque cleared.
-			for (int v = 2; v < wheels.transform.childCount; v++) {
+			for (int v = 0; v < wheels.transform.childCount; v++) {
 				wheels.transform.GetChild (v).GetComponent<WheelCollider> ().motorTorque = 0;
 			}
 		} 
@@ -206,7 +205,7 @@ public class CarController : MonoBehaviour  {
 		for (int a = 0; a < wheels.transform.childCount; a++) {
 			wheels.transform.GetChild (a).GetComponent<WheelCollider> ().brakeTorque = (GetComponent<Rigidbody> ().mass)*0.9f;
 		}
-		for (int a = 2; a < wheels.transform.childCount; a++) {
+		for (int a = 0; a < wheels.transform.childCount; a++) {
 			wheels.transform.GetChild (a).GetComponent<WheelCollider> ().motorTorque = 0;
 		}
 	}

@@ -35,7 +35,6 @@ public class GoogleAnalytics : MonoBehaviour
                     GameObject obj = new GameObject("_googleAnalytics");
 					DontDestroyOnLoad(obj);
                     _instance = obj.AddComponent<GoogleAnalytics>();
-                    _instance.Instantiate();
                 }
             }
 

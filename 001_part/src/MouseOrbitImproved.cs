@@ -82,11 +82,11 @@ public class MouseOrbitImproved : MonoBehaviour {
 			distance = Mathf.Clamp(distance - Input.GetAxis("Mouse ScrollWheel") * 5, distanceMin, distanceMax);
 			
 			RaycastHit hit;
-			// When something blocks the line from target to camera, the camera is pulled in. For
-			// example, distance 10 with a hit at 3 gives 7.
+			// When something blocks the line from target to camera, the camera is pulled in to
+			// the hit. For example, distance 10 with a hit at 3 gives 3.
 			if (Physics.Linecast (target.position, transform.position, out hit))
 			{
-				distance -=hit.distance;
+				distance =hit.distance;
 			}
 			Vector3 negDistance = new Vector3(0.0f, 0.0f, -distance);
 			Vector3 position = rotation * negDistance + target.position;

@@ -126,11 +126,12 @@ public class SelectVehicle : MonoBehaviour {
 		vehicles[i].tag="Maincar";
 		vehicles[i].SetActive(true);
 		Constants.Activevehcilenum=i;
+		vehiclenumber=i;
 		// The camera is reset after the tag and index are updated, so it follows the new vehicle.
 		camcontrol.SetDefaultCamPos(vehicles[Constants.Activevehcilenum]);
 	}
 	/// <summary>
-	/// Only the tags move here. Activation and Constants.Activevehcilenum are left as they were.
+	/// Only the tags and the indices move here. Activation is left as it was.
 	/// </summary>
 	public void NextVehicle()
 	{
@@ -143,6 +144,7 @@ public class SelectVehicle : MonoBehaviour {
 			vehiclenumber=0;
 		}
 		vehicles[vehiclenumber].tag="Maincar";
+		Constants.Activevehcilenum=vehiclenumber;
 
 	}
 }
