@@ -28,10 +28,10 @@ public class FreeRotateCamera : MonoBehaviour {
 	float currentHeight;
 	
 	/// <summary>
-	/// Captured when the field initializer runs, so these hold the screen size at that moment; the
+	/// Captured in Start, so these hold the screen size at that moment; the
 	/// helpers below read Screen.width/height live instead.
 	/// </summary>
-	private float w=Screen.width,h=Screen.height;
+	private float w,h;
 	
 	float angle_offsetX=0f;
 	float height_offsetY=0f;
@@ -46,6 +46,8 @@ public class FreeRotateCamera : MonoBehaviour {
 	void Start()
 	{	
 		isPaused = false;
+		w=Screen.width;
+		h=Screen.height;
 		// Layout is authored for a 960x640 reference screen; getX/getY scale it, e.g. on 1920x1080
 		// rect1 starts at x=1000 and is 421.875 high.
 		rect1=new Rect(getX(500f),getY(0f),getX(960f),getY(250f));

@@ -35,11 +35,11 @@ public class SmoothFollowOld : MonoBehaviour
 		this.height = 5f;
 		this.heightDamping = 5f;
 		this.rotationDamping = 2f;
-		this.w = (float)Screen.width;
-		this.h = (float)Screen.height;
 	}
 	public virtual void Start()
 	{
+		this.w = (float)Screen.width;
+		this.h = (float)Screen.height;
 		this.platform = (int)Application.platform;
 		this.rect1 = new Rect(this.getX(500f), this.getY(0f), this.getX(960f), this.getY(250f));
 		this.rect2 = new Rect(this.getX(0f), this.getY(0f), this.getX(300f), this.getY(640f));

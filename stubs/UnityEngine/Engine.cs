@@ -89,7 +89,15 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width = 960, height = 640;
+		public static int width { get { return Size(960); } }
+		public static int height { get { return Size(640); } }
+
+		// As in Unity, a script may not read the screen while it is being constructed.
+		static int Size(int pixels)
+		{
+			if (Host.constructing) throw new InvalidOperationException("Screen can't be read in a script's constructor or field initializer; read it in Awake or Start");
+			return pixels;
+		}
 	}
 
 	public struct Touch

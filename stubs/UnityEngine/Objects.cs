@@ -103,7 +103,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			T c = new T();
+			T c = (T)Host.Construct(typeof(T));
 			Attach(c);
 			if (activeInHierarchy) Host.Wake(c);
 			return c;
