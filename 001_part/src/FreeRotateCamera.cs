@@ -125,7 +125,7 @@ public class FreeRotateCamera : MonoBehaviour {
 							if(Input.GetMouseButtonUp(0))
 							{
 								rotationDamping=2f;
-								height=2f;
+								heightDamping=2f;
 							}
 						}
 					}
@@ -195,7 +195,7 @@ public class FreeRotateCamera : MonoBehaviour {
 									if(touch.phase==TouchPhase.Ended)
 									{
 										rotationDamping=2f;
-										height=2f;
+										heightDamping=2f;
 									}
 								}
 							}

@@ -53,8 +53,8 @@ public class HarvesterWorking : MonoBehaviour {
 			
 			}
 		// A 2-unit downward ray from raypos decides whether cutting effects run: only over a
-		// "wheatarea" collider.
-		if(Physics.Raycast(raypos.transform.position,-raypos.transform.up,out hit,2f)){
+		// "wheatarea" collider, and only until the level is completing.
+		if(!completing && Physics.Raycast(raypos.transform.position,-raypos.transform.up,out hit,2f)){
 	
 			
 			if(hit.collider.tag=="wheatarea"){

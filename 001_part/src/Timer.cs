@@ -28,6 +28,10 @@ public class Timer : MonoBehaviour
             min = min + 1;
             sec = (n + sec) - 59;
         }
+        else
+        {
+            sec = sec + n;
+        }
 
         Debug.Log("second after : " + sec);
 

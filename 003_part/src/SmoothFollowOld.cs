@@ -94,7 +94,7 @@ public class SmoothFollowOld : MonoBehaviour
 					this.height_offsetY = 4.5f;
 				}
 				// Faster damping while dragging makes the camera follow input closely; release
-				// restores only the rotation damping.
+				// restores the slower damping.
 				this.rotationDamping = 6;
 				this.heightDamping = 6;
 				// The start point is reset every frame, so each frame adds only its own drag delta
@@ -105,7 +105,7 @@ public class SmoothFollowOld : MonoBehaviour
 			if (Input.GetMouseButtonUp(0))
 			{
 				this.rotationDamping = 2;
-				this.height = 2f;
+				this.heightDamping = 2f;
 			}
 		}
 		else if (this.platform != 0 && this.platform != 7)
@@ -148,7 +148,7 @@ public class SmoothFollowOld : MonoBehaviour
 						if (touch.phase == TouchPhase.Ended)
 						{
 							this.rotationDamping = 2;
-							this.height = 2f;
+							this.heightDamping = 2f;
 						}
 					}
 				}
