@@ -18,7 +18,7 @@ public class Constants : MonoBehaviour {
 		gameplaynow = false;
 		gamePause = false;
 		rateuscounter = 0;
-		Activevehcilenum =- 1;
+		Activevehcilenum = -1;
 		gameStart = false;
 		parkingpointnumber = 0;
 		Debug.Log ("game start value in constants : " + gameStart);
@@ -26,8 +26,5 @@ public class Constants : MonoBehaviour {
 	void Update () {
 
 	}
-	/// <summary>
-	/// "=- 1" parses as assigning -1.
-	/// </summary>
-	public static int Activevehcilenum =- 1;
+	public static int Activevehcilenum = -1;
 }
