@@ -38,8 +38,8 @@ public class SmoothFollowOld : MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		this.w = (float)Screen.width;
-		this.h = (float)Screen.height;
+		this.w = Screen.width;
+		this.h = Screen.height;
 		this.platform = (int)Application.platform;
 		this.rect1 = new Rect(this.getX(500f), this.getY(0f), this.getX(960f), this.getY(250f));
 		this.rect2 = new Rect(this.getX(0f), this.getY(0f), this.getX(300f), this.getY(640f));
@@ -66,9 +66,9 @@ public class SmoothFollowOld : MonoBehaviour
 		int startY = 0;
 		int currentY = 0;
 		// Screen rects use a top-left origin while mouse positions start at the bottom-left, so y
-		// is flipped before each test. Only platform values 0 and 7 read the mouse; every other
-		// platform goes to the touch branch below.
-		if ((this.platform == 0 || this.platform == 7) && !this.rect1.Contains(new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y)) && !this.rect2.Contains(new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y)) && !this.rect3.Contains(new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y)) && !this.rect4.Contains(new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y)) && !this.inCraneControl)
+		// is flipped before each test. Only the editors read the mouse; every other platform goes to
+		// the touch branch below.
+		if ((this.platform == (int)RuntimePlatform.OSXEditor || this.platform == (int)RuntimePlatform.WindowsEditor) && !this.rect1.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)) && !this.rect2.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)) && !this.rect3.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)) && !this.rect4.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)) && !this.inCraneControl)
 		{
 			if (Input.GetMouseButtonDown(0))
 			{
@@ -81,7 +81,7 @@ public class SmoothFollowOld : MonoBehaviour
 				currentX = (int)Input.mousePosition.x;
 				startY = (int)this.touch2.y;
 				currentY = (int)Input.mousePosition.y;
-				this.angle_offsetX += (float)((currentX - startX) / 2);
+				this.angle_offsetX += (currentX - startX) / 2;
 				this.height_offsetY -= (currentY - startY) / 20f;
 				// Mouse drags keep the height offset between -1 and 4.5; dragging upward lowers
 				// it.
@@ -108,15 +108,15 @@ public class SmoothFollowOld : MonoBehaviour
 				this.heightDamping = 2f;
 			}
 		}
-		else if (this.platform != 0 && this.platform != 7)
+		else if (this.platform != (int)RuntimePlatform.OSXEditor && this.platform != (int)RuntimePlatform.WindowsEditor)
 		{
-			for (int i = 0; i < UnityEngine.Input.touchCount; i++)
+			for (int i = 0; i < Input.touchCount; i++)
 			{
 				// Only a lone touch orbits; with two or more fingers nothing changes.
-				if (UnityEngine.Input.touchCount == 1)
+				if (Input.touchCount == 1)
 				{
-					UnityEngine.Touch touch = Input.GetTouch(i);
-					if (!this.rect1.Contains(new Vector2(touch.position.x, (float)Screen.height - touch.position.y)) && !this.rect2.Contains(new Vector2(touch.position.x, (float)Screen.height - touch.position.y)) && !this.rect4.Contains(new Vector2(touch.position.x, (float)Screen.height - touch.position.y)) && !this.rect3.Contains(new Vector2(touch.position.x, (float)Screen.height - touch.position.y)) && !this.inCraneControl)
+					Touch touch = Input.GetTouch(i);
+					if (!this.rect1.Contains(new Vector2(touch.position.x, Screen.height - touch.position.y)) && !this.rect2.Contains(new Vector2(touch.position.x, Screen.height - touch.position.y)) && !this.rect4.Contains(new Vector2(touch.position.x, Screen.height - touch.position.y)) && !this.rect3.Contains(new Vector2(touch.position.x, Screen.height - touch.position.y)) && !this.inCraneControl)
 					{
 						if (touch.phase == TouchPhase.Began)
 						{
@@ -129,7 +129,7 @@ public class SmoothFollowOld : MonoBehaviour
 							currentX = (int)Input.mousePosition.x;
 							startY = (int)this.touch2.y;
 							currentY = (int)Input.mousePosition.y;
-							this.angle_offsetX += (float)((currentX - startX) / 2);
+							this.angle_offsetX += (currentX - startX) / 2;
 							this.height_offsetY += (currentY - startY) / 20f;
 							// Touch drags keep the height offset between 0 and 4.5.
 							if (this.height_offsetY < 0f)
@@ -196,7 +196,7 @@ public class SmoothFollowOld : MonoBehaviour
 	public virtual float getX(float valX)
 	{
 		float percent = valX / 960f * 100f;
-		return percent / 100f * (float)Screen.width;
+		return percent / 100f * Screen.width;
 	}
 	/// <summary>
 	/// Same scaling for y against a 640-high layout.
@@ -204,6 +204,6 @@ public class SmoothFollowOld : MonoBehaviour
 	public virtual float getY(float valY)
 	{
 		float percent = valY / 640f * 100f;
-		return percent / 100f * (float)Screen.height;
+		return percent / 100f * Screen.height;
 	}
 }
