@@ -91,19 +91,19 @@ public class FreeRotateCamera : MonoBehaviour {
 							}
 							if(Input.GetMouseButton(0))
 							{
-								int a1=(int)touch1.x;
-								int b1=(int)Input.mousePosition.x;
+								int startX=(int)touch1.x;
+								int currentX=(int)Input.mousePosition.x;
 								
-								int a2=(int)touch2.y;
-								int b2=(int)Input.mousePosition.y;
+								int startY=(int)touch2.y;
+								int currentY=(int)Input.mousePosition.y;
 								
 								// Integer division: a 5-pixel horizontal move adds 2 degrees, and
 								// a 1-pixel move adds nothing.
-								angle_offsetX+=(b1-a1)/2;
+								angle_offsetX+=(currentX-startX)/2;
 								
 								// Dragging 20 pixels changes the height offset by 1 unit; the
 								// result is then clamped to [-1, 4.5].
-								height_offsetY-=(b2-a2)/20f;
+								height_offsetY-=(currentY-startY)/20f;
 								
 								
 								if(height_offsetY<-1)
@@ -158,20 +158,20 @@ public class FreeRotateCamera : MonoBehaviour {
 									
 									if(touch.phase==TouchPhase.Moved)
 									{
-										int a1=(int)touch1.x;
+										int startX=(int)touch1.x;
 										// Deltas are taken from Input.mousePosition, not
 										// touch.position, while touch1/touch2 store touch
 										// positions.
-										int b1=(int)Input.mousePosition.x;
+										int currentX=(int)Input.mousePosition.x;
 										
-										int a2=(int)touch2.y;
-										int b2=(int)Input.mousePosition.y;
+										int startY=(int)touch2.y;
+										int currentY=(int)Input.mousePosition.y;
 										
-										angle_offsetX+=(b1-a1)/2;
+										angle_offsetX+=(currentX-startX)/2;
 										
 										// Sign is the opposite of the editor branch, and the lower
 										// clamp is 0 instead of -1.
-										height_offsetY+=(b2-a2)/20f;
+										height_offsetY+=(currentY-startY)/20f;
 										
 										
 										if(height_offsetY<0)
@@ -258,13 +258,13 @@ public class FreeRotateCamera : MonoBehaviour {
 	/// screen width.
 	/// </summary>
 	float  getX(float valX){
-		float  getNum=valX/960f*100f;
-		return (getNum/100f)*Screen.width;
+		float  percent=valX/960f*100f;
+		return (percent/100f)*Screen.width;
 	}
 	
 	float  getY(float valY){
-		float getNum=valY/640f*100f;
-		return (getNum/100f)*Screen.height;
+		float percent=valY/640f*100f;
+		return (percent/100f)*Screen.height;
 	}
 
 }
