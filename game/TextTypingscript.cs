@@ -40,7 +40,7 @@ public class TextTypingscript : MonoBehaviour {
         {
             line = s.ToCharArray();
             text1.enabled = true;
-            text1.transform.parent.gameObject.gameObject.SetActive(true);
+            text1.transform.parent.gameObject.SetActive(true);
             enable = true;
             StartCoroutine(Typing(line, text1));
         }
