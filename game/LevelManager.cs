@@ -41,7 +41,7 @@ public class LevelManager : MonoBehaviour
 		yield return new WaitForSeconds(1.0f);
 	}
 	public bool adjustCamDistance;
-	private Image Sp;
+	private Image namesImage;
 
 	void Update()
 	{
@@ -181,19 +181,19 @@ public class LevelManager : MonoBehaviour
 	void MoveTheLevelNumber()
 	{
 		Debug.Log("level number move");
-		Sp = GameObject.Find("Names").GetComponent<Image>();
+		namesImage = GameObject.Find("Names").GetComponent<Image>();
 		Sprite Replaceby;
 		Replaceby= (Sprite)Resources.Load("Names/l"+PlayerPrefs.GetInt("LevelNo"), typeof(Sprite));
-		Sp.sprite = Replaceby;
+		namesImage.sprite = Replaceby;
 		// The x value is a local position. iTween calls MoveBack by name on this object, so
 		// renaming that method breaks the chain without a compile error.
-		iTween.MoveTo(Sp.gameObject, iTween.Hash("x", 7.06f, "time", 2.5f, "islocal", true, "oncomplete", "MoveBack", "oncompletetarget", transform.gameObject));
+		iTween.MoveTo(namesImage.gameObject, iTween.Hash("x", 7.06f, "time", 2.5f, "islocal", true, "oncomplete", "MoveBack", "oncompletetarget", transform.gameObject));
 	}
 	void MoveBack()
 	{
 		// Slides the name back off to local x -800.9 over one second, then calls
 		// PlayObjectiveDialoge by name.
-		iTween.MoveTo(Sp.gameObject,iTween.Hash("x",-800.9f,"time",1.0f,"islocal",true,"oncomplete","PlayObjectiveDialoge","oncompletetarget",transform.gameObject));
+		iTween.MoveTo(namesImage.gameObject,iTween.Hash("x",-800.9f,"time",1.0f,"islocal",true,"oncomplete","PlayObjectiveDialoge","oncompletetarget",transform.gameObject));
 	}
 
 	void PlayObjectiveDialoge()

@@ -11,7 +11,7 @@ public class Timer : MonoBehaviour
     public int min = 9;
     public GameObject text;
     public GameCompleteScript gamecompscript;
-    bool flag = false;
+    bool timeUpCalled = false;
     void Start()
     {
         sec = 59;
@@ -42,11 +42,12 @@ public class Timer : MonoBehaviour
     }
     void Update()
     {
-        // flag stops TimeUp from being called again on every frame while the clock rests at zero.
-        if (min == 0 && (int)sec == 0 && !flag)
+        // timeUpCalled keeps TimeUp from being called again on every frame while the clock rests
+        // at zero.
+        if (min == 0 && (int)sec == 0 && !timeUpCalled)
         {
            
-            flag = true;
+            timeUpCalled = true;
 
             Debug.Log("up");
             gamecompscript.TimeUp();
